@@ -48,7 +48,7 @@ public class MiningManager : MonoBehaviour {
 
 			// When the king is leading, his leadership adds a percentage bonus. Skill 10 with
 			// leadership 50 gives 10 + 5 = 15 crystals per tick.
-			if (isLed) {
+			if (king.GetComponent <KingClass>().isLeadingMining) {
 			crystalOutput = ResourceManager.GetComponent <ResourceManager>().SetCrystalOutput (soldierOne.GetComponent <Stats>().miningSkill, king.GetComponent <Stats>().leadership);
 			ResourceManager.GetComponent <ResourceManager>().crystal = ResourceManager.GetComponent <ResourceManager>().crystal + crystalOutput;
 			}
