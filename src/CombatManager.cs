@@ -52,6 +52,11 @@ public class CombatManager : MonoBehaviour {
 		// outside holds only until the next frame.
 		spawn1IsDefended = isDefended1 || isDefended2 || isDefended3 || isDefended4;
 
+		// A destroyed defender still has its slot flag set, so it is dropped here, before the tick.
+		if (defender == null) {
+			spawn1IsDefended = false;
+		}
+
 		// Runs once per whole second. The next tick is the next full second after now, so a slow
 		// frame does not bring on extra ticks.
 		if (Time.time >= nextUpdate) {
@@ -80,14 +85,10 @@ public class CombatManager : MonoBehaviour {
 			}
 		}
 
-		// These checks come after the combat tick, so a destroyed enemy or defender is dropped
-		// only from the next frame on.
+		// This check comes after the combat tick, so a destroyed enemy is dropped only from the
+		// next frame on.
 		if (enemy == null) {
 			spawn1IsAttacked = false;
-		}
-
-		if (defender == null) {
-			spawn1IsDefended = false;
 		}
 
 		isDefended.text = "Defended: " + spawn1IsDefended.ToString();
