@@ -34,11 +34,11 @@ public static class Level
         TutorialManager tutorialManager = Add<TutorialManager>("Tutorial");
         tutorialManager.enabled = tutorial;
         tutorialManager.tutorialPanel = Hidden(Add<CanvasGroup>("TutorialPanel")).gameObject;
-        tutorialManager.presentationText = Panel("PresentationText", "Welcome. Select a soldier.");
-        tutorialManager.moveToMineText = Panel("MoveToMineText", "Send the soldier to a mine.");
-        tutorialManager.defenseText = Panel("DefenseText", "Send a soldier to Rift3.");
-        tutorialManager.cureText = Panel("CureText", "Send a soldier to rest.");
-        tutorialManager.researchText = Panel("ResearchText", "Put the mage on Research.");
+        tutorialManager.presentationText = Panel("TutorialPresentation", "Welcome. Select a soldier.");
+        tutorialManager.moveToMineText = Panel("TutorialMoveToMine", "Send the soldier to a mine.");
+        tutorialManager.defenseText = Panel("TutorialDefense", "Send a soldier to Rift3.");
+        tutorialManager.cureText = Panel("TutorialCure", "Send a soldier to rest.");
+        tutorialManager.researchText = Panel("TutorialResearch", "Put the mage on Research.");
         GameObject tutorialObject = tutorialManager.gameObject;
 
         BoardManager board = Add<BoardManager>("Board");
