@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -44,13 +45,14 @@ public class CombatTests : Play
     [Fact]
     public void ADefendedRiftFightsWithRetaliationAndAKilledEnemyIsRemoved()
     {
-        Random.InitState(7);
+        Random.InitState(3);
+        Build(tutorial: false);
         Move("Soldier1", "Rift1");
         GameObject enemy = AwaitEnemy("Spawner1");
         Stats enemyStats = enemy.GetComponent<Stats>(), soldier = Get<Stats>("Soldier1");
         DynamicTextManager texts = Get<DynamicTextManager>("Spawner1");
 
-        bool hit = false, hurt = false;
+        var seen = new HashSet<string>();
         for (int second = 0; second < 60 && enemy != null; second++)
         {
             int enemyBefore = enemyStats.health, soldierBefore = soldier.health;
@@ -59,14 +61,14 @@ public class CombatTests : Play
             Assert.Contains(texts.dynamicTextEnemy.text, new[] { "", "10", "20" });
             Assert.Contains(texts.dynamicTextDefender.text, new[] { "", "7", "14" });
             Assert.Equal(soldierBefore - soldier.health, texts.dynamicTextDefender.text == "" ? 0 : int.Parse(texts.dynamicTextDefender.text));
-            hurt |= soldier.health < soldierBefore;
+            seen.Add(texts.dynamicTextDefender.text);
             if (enemy == null) break;
             Assert.Equal(enemyBefore - enemyStats.health, texts.dynamicTextEnemy.text == "" ? 0 : int.Parse(texts.dynamicTextEnemy.text));
             Assert.Equal(enemyStats.health, texts.EnemySlider.value);
             Assert.Equal(soldier.health, texts.DefenderSlider.value);
-            hit |= enemyStats.health < enemyBefore;
+            seen.Add(texts.dynamicTextEnemy.text);
         }
-        Assert.True(hit && hurt);
+        Assert.Superset(new HashSet<string> { "10", "20", "7", "14" }, seen);
         Assert.True(enemy == null);
         Assert.Equal(0, texts.EnemySlider.GetComponent<CanvasGroup>().alpha);
         Assert.Equal("Attacked: False", TextOf("Spawner1Attacked"));
