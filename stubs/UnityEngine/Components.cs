@@ -1,6 +1,5 @@
 // A stand-in for the Unity engine: the value types, rendering, audio and UI components that the
 // scripts use, holding their values and drawing or playing nothing. It is not Unity.
-using System;
 using System.Globalization;
 
 namespace UnityEngine
