@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Step()
         {
             Time.time = frame++ / (float)FramesPerSecond;
-            List<MonoBehaviour> scripts = scene.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList();
+            MonoBehaviour[] scripts = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (MonoBehaviour script in scripts.Where(script => script.enabled && !script.started))
             {
                 script.started = true;
