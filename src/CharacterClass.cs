@@ -30,15 +30,13 @@ public class CharacterClass : MonoBehaviour {
 	}
 
 	public void TakeDamage(int dmgInput) {
-		// The division is integer division, so any defenseSkill from 10 to 19 cancels all damage:
-		// 10 in gives 10 - 10*1 = 0.
-		int newDmg = dmgInput - (dmgInput * (defenseSkill / 10));
+		// defenseSkill is the percentage of the damage taken off: 30 in with defense 10 gives 27.
+		int newDmg = dmgInput - (dmgInput * defenseSkill / 100);
 		health -= newDmg;
 	}
 
 	void Die() {
-		// Removes only this component, not the GameObject.
-		Destroy (this);
+		Destroy (this.gameObject);
 	}
 
 	public int DealDamage() {

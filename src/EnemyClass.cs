@@ -34,8 +34,7 @@ public class EnemyClass : MonoBehaviour {
 
 	void Die() {
 		spawner.GetComponent<CombatManager> ().spawn1IsAttacked = false;
-		// Destroys only this component, so the enemy GameObject stays in place.
-		Destroy (this);
+		Destroy (this.gameObject);
 	}
 
 	public int DealDamage() {

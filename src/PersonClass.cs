@@ -20,16 +20,15 @@ public class PersonClass : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// defenseSkill/10 is integer division. With defense 10 the factor is 1, so the damage taken is
-	/// 0. Defense below 10 gives a factor of 0, so the full damage is taken.
+	/// defenseSkill is the percentage of the damage taken off: 30 in with defense 10 gives 27.
 	/// </summary>
 	public void TakeDamage (int dmgInput) {
-		int endingDmg = dmgInput - ((dmgInput)*(defenseSkill/10));
+		int endingDmg = dmgInput - ((dmgInput)*defenseSkill/100);
 		health = health - endingDmg;
 	}
 
 	void Die (){
-		Destroy (this);
+		Destroy (this.gameObject);
 	}
 
 	public int DealDamage () {

@@ -118,7 +118,7 @@ public class CombatTests : Play
     }
 
     [Fact]
-    public void CharacterAndPersonTakeDamageLessTheirDefenseTenthsAndDealAttackPlusItsTenths()
+    public void CharacterAndPersonTakeDamageLessTheirDefensePercentAndDealAttackPlusItsTenths()
     {
         GameObject unit = new GameObject("Unit");
         CharacterClass character = unit.AddComponent<CharacterClass>();
@@ -128,8 +128,14 @@ public class CombatTests : Play
         Assert.Equal(20, person.DealDamage());
         character.TakeDamage(30);
         person.TakeDamage(30);
-        Assert.Equal(100, character.health);
-        Assert.Equal(100, person.health);
+        Assert.Equal(73, character.health);
+        Assert.Equal(73, person.health);
+
+        character.defenseSkill = person.defenseSkill = 20;
+        character.TakeDamage(30);
+        person.TakeDamage(30);
+        Assert.Equal(49, character.health);
+        Assert.Equal(49, person.health);
 
         character.defenseSkill = person.defenseSkill = 9;
         character.attackSkill = person.attackSkill = 9;
@@ -138,9 +144,7 @@ public class CombatTests : Play
         character.TakeDamage(100);
         person.TakeDamage(100);
         Engine.Step();
-        Assert.Null(unit.GetComponent<CharacterClass>());
-        Assert.Null(unit.GetComponent<PersonClass>());
-        Assert.NotNull(Get("Unit"));
+        Assert.Null(Get("Unit"));
     }
 
     [Fact]
@@ -154,8 +158,7 @@ public class CombatTests : Play
 
         enemyClass.TakeDamage(70);
         Engine.Run(0.2f);
-        Assert.Null(enemy.GetComponent<EnemyClass>());
-        Assert.True(Get<CombatManager>("Spawner2").enemy != null);
+        Assert.True(Get<CombatManager>("Spawner2").enemy == null);
         Assert.Equal("Attacked: False", TextOf("Spawner2Attacked"));
     }
 }
