@@ -53,6 +53,16 @@ public class SoldierClass : MonoBehaviour
 
     void Die()
     {
+        // The soldier leaves its job first, so no manager slot stays set for a dead soldier.
+        SetMining1(false);
+        SetMining2(false);
+        SetDefending1(false);
+        SetDefending2(false);
+        SetDefending3(false);
+        SetResting(false);
+        SetRepairing1(false);
+        SetRepairing2(false);
+        SetRepairing3(false);
         Destroy(this.gameObject);
     }
 

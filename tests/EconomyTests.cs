@@ -24,6 +24,13 @@ public class EconomyTests : Play
         Assert.Equal(before + 10, Crystals);
         Assert.Equal("Crystal: " + Crystals, TextOf("CrystalText"));
         Assert.Equal("Stone: 0", TextOf("StoneText"));
+
+        Get<Stats>("Soldier1").health = 0;
+        Engine.Step();
+        Assert.False(Get<MiningManager>("Mine1").isMined1);
+        before = Crystals;
+        Engine.Run(1);
+        Assert.Equal(before, Crystals);
     }
 
     [Fact]
