@@ -41,8 +41,11 @@ public class PositionManager : MonoBehaviour {
 		AudioManager.GetComponent<SFXManager>().PlaySelect();
 
 		// The board holds a single selected object. Selecting this unit overwrites any earlier
-		// one, but that unit's own isSelected flag is left as it was.
+		// one, whose own isSelected flag is cleared.
 		if (isSelected) {
+			if (boardManager.GetComponent <BoardManager>().selected != null) {
+				boardManager.GetComponent <BoardManager>().selected.GetComponent <PositionManager>().isSelected = false;
+			}
 			boardManager.GetComponent <BoardManager>().selected = this.gameObject;
 		}
 		else if (!isSelected) {
