@@ -118,6 +118,9 @@ public class SoldierClass : MonoBehaviour
             isDefending3Toggle.isOn = false;
             isMining2Toggle.isOn = false;
             isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -176,6 +179,9 @@ public class SoldierClass : MonoBehaviour
             isDefending3Toggle.isOn = false;
             isMining1Toggle.isOn = false;
             isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -230,6 +236,9 @@ public class SoldierClass : MonoBehaviour
             isDefending3Toggle.isOn = false;
             isMining2Toggle.isOn = false;
             isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -269,6 +278,9 @@ public class SoldierClass : MonoBehaviour
             isDefending3Toggle.isOn = false;
             isMining2Toggle.isOn = false;
             isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -335,6 +347,9 @@ public class SoldierClass : MonoBehaviour
             isMining1Toggle.isOn = false;
             isMining2Toggle.isOn = false;
             isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -390,6 +405,9 @@ public class SoldierClass : MonoBehaviour
             isDefending3Toggle.isOn = false;
             isMining2Toggle.isOn = false;
             isMining1Toggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -401,8 +419,7 @@ public class SoldierClass : MonoBehaviour
     }
 
     /// <summary>
-    /// The repair setters clear the other jobs but never reset any toggle, so the UI can still show
-    /// an old job as on.
+    /// The repair setters clear the other jobs and turn their toggles off, as the other setters do.
     /// </summary>
     public void SetRepairing1(bool newValue)
     {
@@ -435,6 +452,17 @@ public class SoldierClass : MonoBehaviour
             SetMining2(false);
             this.SetRepairing2(false);
             this.SetRepairing3(false);
+        }
+        if (newValue == true)
+        {
+            isDefending1Toggle.isOn = false;
+            isDefending2Toggle.isOn = false;
+            isDefending3Toggle.isOn = false;
+            isMining1Toggle.isOn = false;
+            isMining2Toggle.isOn = false;
+            isRestingToggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
         }
         if (newValue == true)
         {
@@ -477,6 +505,17 @@ public class SoldierClass : MonoBehaviour
         }
         if (newValue == true)
         {
+            isDefending1Toggle.isOn = false;
+            isDefending2Toggle.isOn = false;
+            isDefending3Toggle.isOn = false;
+            isMining1Toggle.isOn = false;
+            isMining2Toggle.isOn = false;
+            isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing3Toggle.isOn = false;
+        }
+        if (newValue == true)
+        {
             this.gameObject.transform.position = GetComponent<PositionManager>().Building2Position.transform.position;
             this.gameObject.transform.Translate(0, 0, -0.1f);
         }
@@ -513,6 +552,17 @@ public class SoldierClass : MonoBehaviour
             this.SetRepairing1(false);
             this.SetRepairing2(false);
             SetMining2(false);
+        }
+        if (newValue == true)
+        {
+            isDefending1Toggle.isOn = false;
+            isDefending2Toggle.isOn = false;
+            isDefending3Toggle.isOn = false;
+            isMining1Toggle.isOn = false;
+            isMining2Toggle.isOn = false;
+            isRestingToggle.isOn = false;
+            isRepairing1Toggle.isOn = false;
+            isRepairing2Toggle.isOn = false;
         }
         if (newValue == true)
         {
